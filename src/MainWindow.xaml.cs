@@ -1,0 +1,19 @@
+using ApplicationGestionSA.Centres;
+using ApplicationGestionSA.DB;
+using ApplicationGestionSA.Medicaments;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ApplicationGestionSA
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
