@@ -13,4 +13,17 @@ public partial class Login1 : Window
     {
         InitializeComponent();
     }
+
+    private void Connexion_Click(object sender, RoutedEventArgs e)
+    {
+        if (new DBConnect().ConnexionValide(txtEmail.Text, txtPassword.Password))
+        {
+            new MainWindow().Show();
+            Close();
+        }
+        else
+        {
+            MessageBox.Show("Email ou mot de passe incorrect");
+        }
+    }
 }

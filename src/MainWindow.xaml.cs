@@ -15,5 +15,15 @@ namespace ApplicationGestionSA
         {
             InitializeComponent();
         }
+
+        private void Centres_Click(object sender, RoutedEventArgs e)
+        {
+            new Centres.Centre().Show();
+        }
+
+        private void Medicaments_Click(object sender, RoutedEventArgs e)
+        {
+            new Medicaments.GestMedicament().Show();
+        }
     }
 }
