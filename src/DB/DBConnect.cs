@@ -403,7 +403,7 @@ partial class DBConnect
                     Medicament medi = new Medicament();
                     medi.Id = Int32.Parse(dataReader["id"] + "");
                     medi.Description = dataReader["description"] + "";
-                    medi.Form = dataReader["form"] + " ";
+                    medi.Form = dataReader["form"] + "";
                     medi.Format = dataReader["format"] + "";
                     medi.Image = dataReader["image"]+"";
 

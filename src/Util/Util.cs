@@ -40,12 +40,12 @@ public class Util
 
     public static bool UrlIsValid(string url)
     {
-        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-        request.Timeout = 5000; //set the timeout to 5 seconds to keep the user from waiting too long for the page to load
-        request.Method = "HEAD"; //Get only the header information -- no need to download any content
-
         try
         {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.Timeout = 5000; //set the timeout to 5 seconds to keep the user from waiting too long for the page to load
+            request.Method = "HEAD"; //Get only the header information -- no need to download any content
+
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             int statusCode = (int)response.StatusCode;
             if (statusCode >= 100 && statusCode < 400) //Good requests
