@@ -8,6 +8,7 @@ using System.Net.NetworkInformation;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
+using System.Windows.Media.Imaging;
 
 namespace ApplicationGestionSA.Medicaments;
 
@@ -16,9 +17,93 @@ namespace ApplicationGestionSA.Medicaments;
 /// </summary>
 public partial class GestMedicament : Window
 {
+    private Medicament medicament = new Medicament();
 
+    public GestMedicament()
+    {
+        InitializeComponent();
+        cmbForm.ItemsSource = new DBConnect().GetALLForm();
+        Actualiser();
+    }
 
-    
+    private void Actualiser()
+    {
+        dgMedicaments.ItemsSource = new DBConnect().GetALLMedicament(txtRecherche.Text);
+    }
+
+    private void AfficherImage(string image)
+    {
+        imgMedicament.Source = new BitmapImage(new Uri(Util.Util.UrlIsValid(image) ? image : Util.Util.PathNoImage()));
+    }
+
+    private void LireMedicament()
+    {
+        medicament.Description = txtDescription.Text;
+        medicament.idForm = (cmbForm.SelectedItem as Form)?.Id ?? 0;
+        medicament.Format = txtFormat.Text;
+        if (medicament.PahLocalImage != null)
+        {
+            SaveFile(medicament.PahLocalImage);
+            medicament.Image = "https://files.example/files/" + Path.GetFileName(medicament.PahLocalImage);
+        }
+    }
+
+    private void txtRecherche_TextChanged(object sender, TextChangedEventArgs e)
+    {
+        Actualiser();
+    }
+
+    private void dgMedicaments_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+        if (dgMedicaments.SelectedItem is Medicament selection)
+        {
+            medicament = selection;
+            txtDescription.Text = medicament.Description;
+            cmbForm.SelectedValue = medicament.Form;
+            txtFormat.Text = medicament.Format;
+            AfficherImage(medicament.Image);
+        }
+    }
+
+    private void Parcourir_Click(object sender, RoutedEventArgs e)
+    {
+        OpenFileDialog dialog = new OpenFileDialog();
+        dialog.Filter = "Images|*.jpg;*.jpeg;*.png;*.bmp;*.gif";
+        if (dialog.ShowDialog() == true)
+        {
+            medicament.PahLocalImage = dialog.FileName;
+            imgMedicament.Source = new BitmapImage(new Uri(dialog.FileName));
+        }
+    }
+
+    private void Ajouter_Click(object sender, RoutedEventArgs e)
+    {
+        LireMedicament();
+        new DBConnect().AjouterMedicament(medicament);
+        medicament = new Medicament();
+        Actualiser();
+    }
+
+    private void Modifier_Click(object sender, RoutedEventArgs e)
+    {
+        if (dgMedicaments.SelectedItem is Medicament)
+        {
+            LireMedicament();
+            new DBConnect().ModifierMedicament(medicament);
+            medicament = new Medicament();
+            Actualiser();
+        }
+    }
+
+    private void Supprimer_Click(object sender, RoutedEventArgs e)
+    {
+        if (dgMedicaments.SelectedItem is Medicament selection)
+        {
+            new DBConnect().SupprimerMedicament(selection.Id);
+            medicament = new Medicament();
+            Actualiser();
+        }
+    }
 
     public void SaveFile(string file)
     {
