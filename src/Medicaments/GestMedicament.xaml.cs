@@ -116,12 +116,13 @@ public partial class GestMedicament : Window
             Console.WriteLine("------------------GetFullPath = " + Path.GetFullPath(file));
 
             string ftpServerIP = "203.0.113.10";
-            string ftpUserName = "<ftp-user>";
-            string ftpPassword = "<ftp-password>";
+            string ftpUserName = Constantes.FTPUSERNAME;
+            string ftpPassword = Constantes.FTP_PWD;
             const int sshPortNumber = 65002;
 
             using (SftpClient client = new SftpClient(ftpServerIP, sshPortNumber, ftpUserName, ftpPassword))
             {
+                client.HostKeyReceived += (sender, e) => e.CanTrust = e.FingerPrintSHA256 == Environment.GetEnvironmentVariable("GESTIONSA_FTP_HOSTKEY");
                 client.Connect();
                 client.ChangeDirectory("/home/ftp-user/domains/files.example/public_html/files");
                 using (var fileStream = new FileStream(file, FileMode.Open))
