@@ -125,7 +125,7 @@ public partial class GestMedicament : Window
                 client.HostKeyReceived += (sender, e) => e.CanTrust = e.FingerPrintSHA256 == Environment.GetEnvironmentVariable("GESTIONSA_FTP_HOSTKEY");
                 client.Connect();
                 client.ChangeDirectory("/home/ftp-user/domains/files.example/public_html/files");
-                using (var fileStream = new FileStream(file, FileMode.Open))
+                using (var fileStream = new FileStream(file, FileMode.Open, FileAccess.Read))
                 {
                     client.BufferSize = 4 * 1024; // bypass Payload error large files
                     client.UploadFile(fileStream, Path.GetFileName(file));
@@ -134,7 +134,7 @@ public partial class GestMedicament : Window
                 MessageBox.Show("Save file successfully to " + "https://files.example/files/" + Path.GetFileName(file));
             }
         }
-        catch (Exception ex) { Console.WriteLine(ex.Message); }
+        catch (Exception ex) { MessageBox.Show(ex.Message); }
     }
 
 
