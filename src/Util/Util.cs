@@ -26,7 +26,7 @@ public class Util
         {
             const int port = 8000;
 
-            Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            using Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             var ipAddress = new IPAddress(address: new byte[] { 127, 0, 0, 1 });
             var localEndPoint = new IPEndPoint(ipAddress, port);
             sock.Bind(localEndPoint);
@@ -46,7 +46,7 @@ public class Util
             request.Timeout = 5000; //set the timeout to 5 seconds to keep the user from waiting too long for the page to load
             request.Method = "HEAD"; //Get only the header information -- no need to download any content
 
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+            using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             int statusCode = (int)response.StatusCode;
             if (statusCode >= 100 && statusCode < 400) //Good requests
             {
@@ -59,6 +59,7 @@ public class Util
         }
         catch (WebException ex)
         {
+            ex.Response?.Dispose();
             if (ex.Status == WebExceptionStatus.ProtocolError) //400 errors
             {
                 return false;
