@@ -150,13 +150,13 @@ partial class DBConnect
                 List<Mogataa> list = new List<Mogataa>();
                 while (dataReader.Read())
                 {
-                    Mogataa centre = new Mogataa();
-                    centre.id = Int32.Parse(dataReader["id"] + "");
-                    centre.idWilaya = Int32.Parse(dataReader["idWilaya"] + "");
-                    centre.DescriptionAR = dataReader["descriptionAr"] + "";
-                    centre.DescriptionFR = dataReader["descriptionFr"] + "";
+                    Mogataa mogataa = new Mogataa();
+                    mogataa.id = Int32.Parse(dataReader["id"] + "");
+                    mogataa.idWilaya = Int32.Parse(dataReader["idWilaya"] + "");
+                    mogataa.DescriptionAR = dataReader["descriptionAr"] + "";
+                    mogataa.DescriptionFR = dataReader["descriptionFr"] + "";
 
-                    list.Add(centre);
+                    list.Add(mogataa);
                 }
 
                 // close Database connection
@@ -360,11 +360,11 @@ partial class DBConnect
                 List<Form> list = new List<Form>();
                 while (dataReader.Read())
                 {
-                    Form centre = new Form();
-                    centre.Id = Int32.Parse(dataReader["id"] + "");
-                    centre.Description = dataReader["name"] + "";
+                    Form form = new Form();
+                    form.Id = Int32.Parse(dataReader["id"] + "");
+                    form.Description = dataReader["name"] + "";
 
-                    list.Add(centre);
+                    list.Add(form);
                 }
 
                 // close Database connection
