@@ -38,7 +38,6 @@ public partial class Centre : Window
 
     private void cmbWilaya_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        // GetMogataa adds 1 to the combo's index itself
         cmbMogataa.ItemsSource = new DBConnect().GetMogataa(cmbWilaya.SelectedIndex);
     }
 

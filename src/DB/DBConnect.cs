@@ -173,9 +173,8 @@ partial class DBConnect
         }
     }
 
-    public List<Mogataa> GetMogataa(int idWilaya)
+    public List<Mogataa> GetMogataa(int indexWilaya)
     {
-        int idWil = idWilaya+1;
         string query = "SELECT * FROM `mogataa` where idWilaya = @idWilaya";
         if (OpenConnection())
         {
@@ -183,7 +182,7 @@ partial class DBConnect
             using (MySqlConnection mycon = GetConnection())
             {
                 MySqlCommand commmand = new MySqlCommand(query, mycon);
-                commmand.Parameters.AddWithValue("@idWilaya", idWil);
+                commmand.Parameters.AddWithValue("@idWilaya", indexWilaya + 1);
 
                 // Create a data reader and Execute the command
                 DbDataReader dataReader = commmand.ExecuteReader();
