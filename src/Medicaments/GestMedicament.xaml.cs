@@ -41,10 +41,10 @@ public partial class GestMedicament : Window
         medicament.Description = txtDescription.Text;
         medicament.idForm = (cmbForm.SelectedItem as Form)?.Id ?? 0;
         medicament.Format = txtFormat.Text;
-        if (medicament.PahLocalImage != null)
+        if (medicament.PathLocalImage != null)
         {
-            SaveFile(medicament.PahLocalImage);
-            medicament.Image = "https://files.example/files/" + Path.GetFileName(medicament.PahLocalImage);
+            SaveFile(medicament.PathLocalImage);
+            medicament.Image = "https://files.example/files/" + Path.GetFileName(medicament.PathLocalImage);
         }
     }
 
@@ -71,7 +71,7 @@ public partial class GestMedicament : Window
         dialog.Filter = "Images|*.jpg;*.jpeg;*.png;*.bmp;*.gif";
         if (dialog.ShowDialog() == true)
         {
-            medicament.PahLocalImage = dialog.FileName;
+            medicament.PathLocalImage = dialog.FileName;
             imgMedicament.Source = new BitmapImage(new Uri(dialog.FileName));
         }
     }

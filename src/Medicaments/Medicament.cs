@@ -12,7 +12,7 @@ namespace ApplicationGestionSA.Medicaments;
     public string Form { get; set; }
     public string Format { get; set; }
     public string Image { get; set; }
-    public string PahLocalImage { get; set; }
+    public string PathLocalImage { get; set; }
     public int Id { get; set; }
     public int idForm { get; set; }
 
