@@ -1,4 +1,3 @@
-using ApplicationGestionSA.Util;
 using System;
 using System.IO;
 using System.Linq;
