@@ -122,7 +122,7 @@ public partial class GestMedicament : Window
 
             using (SftpClient client = new SftpClient(ftpServerIP, sshPortNumber, ftpUserName, ftpPassword))
             {
-                client.HostKeyReceived += (sender, e) => e.CanTrust = e.FingerPrintSHA256 == Environment.GetEnvironmentVariable("GESTIONSA_FTP_HOSTKEY");
+                client.HostKeyReceived += (sender, e) => e.CanTrust = e.FingerPrintSHA256 == Constantes.FTP_HOSTKEY;
                 client.Connect();
                 client.ChangeDirectory("/home/ftp-user/domains/files.example/public_html/files");
                 using (var fileStream = new FileStream(file, FileMode.Open, FileAccess.Read))
